@@ -90,8 +90,8 @@ namespace SuperTicTacToe
             if (b.Back == ButtonState.Pressed) this.Exit();
 
             MouseState mouseState = Mouse.GetState();
-            Space.mouseStateSquareCS = mouseState;
-            MainMenu.mouseStateSquareCS = mouseState;
+            Space.mouseState = mouseState;
+            MainMenu.mouseState = mouseState;
 
             // This is edge detection: a press counts only when the button was up on the previous
             // frame, so holding the button down places one mark.

@@ -16,7 +16,7 @@ namespace SuperTicTacToe
     class MainMenu
     {
         public static bool gameStarted = false;
-        public static MouseState mouseStateSquareCS;
+        public static MouseState mouseState;
         public static bool mousePressed;
         bool inRulesScreen = false;
         public static Texture2D BackgroundTexture;
@@ -38,12 +38,12 @@ namespace SuperTicTacToe
 
             // mousePressed is true only on the frame the left button goes down, so one click
             // triggers one action.
-            if(gameStarted == false && mousePressed == true && startButtonRect.Contains(mouseStateSquareCS.X, mouseStateSquareCS.Y))
+            if(gameStarted == false && mousePressed == true && startButtonRect.Contains(mouseState.X, mouseState.Y))
             {
                 gameStarted = true;
             }
 
-            if(gameStarted == false && mousePressed == true && rulesButtonRect.Contains(mouseStateSquareCS.X, mouseStateSquareCS.Y))
+            if(gameStarted == false && mousePressed == true && rulesButtonRect.Contains(mouseState.X, mouseState.Y))
             {
                 // Nothing here sets inRulesScreen back to false; the Start button stays usable
                 // from the rules screen.

@@ -17,7 +17,7 @@ namespace SuperTicTacToe
 
         public bool thisIsNextBoardSpace = true;
         
-        public static MouseState mouseStateSquareCS;
+        public static MouseState mouseState;
         public static bool mousePressed;
 
         Vector2 boardLocation;
@@ -53,22 +53,22 @@ namespace SuperTicTacToe
         public void Update()
         {
             // Only if the space is empty and the correct next board AND the mouse hasn't been pressed AND the mouse location is the space location is it green.
-            if (thisIsNextBoardSpace == true && mousePressed == false && rectangleSquare.Contains(mouseStateSquareCS.X, mouseStateSquareCS.Y) && hasXO == false)
+            if (thisIsNextBoardSpace == true && mousePressed == false && rectangleSquare.Contains(mouseState.X, mouseState.Y) && hasXO == false)
             {
                 highlighterTexture = textureHighlightGreen;
             }
             // Only if the space is empty and NOT the correct board AND the mouse hasn't been pressed AND the mouse location is the space location is it red.
-            else if (thisIsNextBoardSpace == false && mousePressed == false && rectangleSquare.Contains(mouseStateSquareCS.X, mouseStateSquareCS.Y) && hasXO == false)
+            else if (thisIsNextBoardSpace == false && mousePressed == false && rectangleSquare.Contains(mouseState.X, mouseState.Y) && hasXO == false)
             {
                 highlighterTexture = textureHighlightRed;
             }
             // If nothing is true: no highlight, just transparent
-            else if (mousePressed == false && rectangleSquare.Contains(mouseStateSquareCS.X, mouseStateSquareCS.Y) == false)
+            else if (mousePressed == false && rectangleSquare.Contains(mouseState.X, mouseState.Y) == false)
             {
                 highlighterTexture = textureHighlightNone;
             }
             // If there is a X or O: no highlight
-            else if (mousePressed == false && rectangleSquare.Contains(mouseStateSquareCS.X, mouseStateSquareCS.Y) && hasXO == true)
+            else if (mousePressed == false && rectangleSquare.Contains(mouseState.X, mouseState.Y) && hasXO == true)
             {
                 highlighterTexture = textureHighlightNone;
             }
@@ -80,7 +80,7 @@ namespace SuperTicTacToe
                 if(BigBoard.gameOver == false)
                 {
                     // If pressed and is an empty and in the right board then change the space depending on turn
-                    if (thisIsNextBoardSpace == true && mousePressed == true && rectangleSquare.Contains(mouseStateSquareCS.X, mouseStateSquareCS.Y) && hasXO == false)
+                    if (thisIsNextBoardSpace == true && mousePressed == true && rectangleSquare.Contains(mouseState.X, mouseState.Y) && hasXO == false)
                     {
                         // Setting hasXO first stops a filled cell from being taken again on a
                         // later click.

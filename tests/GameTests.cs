@@ -37,8 +37,8 @@ namespace SuperTicTacToe.Tests
         static void Click(System.Action update, int x, int y)
         {
             MouseState state = new MouseState(x, y, 0, ButtonState.Pressed, ButtonState.Released, ButtonState.Released, ButtonState.Released, ButtonState.Released);
-            Space.mouseStateSquareCS = state;
-            MainMenu.mouseStateSquareCS = state;
+            Space.mouseState = state;
+            MainMenu.mouseState = state;
             Space.mousePressed = true;
             MainMenu.mousePressed = true;
             update();
