@@ -85,9 +85,7 @@ namespace SuperTicTacToe
 
         protected override void Update(GameTime gameTime)
         {
-            GamePadState gamepadstate = GamePad.GetState(PlayerIndex.One);
-            GamePadButtons b = gamepadstate.Buttons;
-            if (b.Back == ButtonState.Pressed) this.Exit();
+            if (GamePad.GetState(PlayerIndex.One).Buttons.Back == ButtonState.Pressed) this.Exit();
 
             MouseState mouseState = Mouse.GetState();
             Space.mouseState = mouseState;
